@@ -60,4 +60,12 @@ public partial class stickMoveOne : MonoBehaviour
         tanSolv = Mathf.Atan(angDiv) * 57.2958f + 270;
         makeAngle();
     }
+
+    void makeAngle()
+    {
+        // Turns the player about Y to the angle that the stick gives.
+        targetRot = new Vector3(0, tanSolv, 0);
+        rot = Quaternion.Euler(targetRot);
+        transform.rotation = rot;
+    }
 }
