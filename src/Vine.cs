@@ -47,6 +47,7 @@ public class Vine : MonoBehaviour
             audio.Play();
             // Removing the collider stops the axe from hitting a dying vine.
             Destroy(box);
+            Instantiate(vineDeathPrefab, transform.position, transform.rotation);
             // Clearing selection makes selectCircleScript destroy the ring.
             vineCollision.isSelected = false;
             anim.CrossFade("corn kudzu dies");

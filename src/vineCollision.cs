@@ -18,7 +18,20 @@ public class vineCollision : MonoBehaviour
     }
 
     /// <summary>
-    /// Selection clears when the axe leaves. Nothing shown here sets it to true.
+    /// The axe entering selects the vine and puts the ring at the vine's place.
+    /// </summary>
+    void OnTriggerEnter(Collider collisionObject)
+    {
+        if(collisionObject.tag == "axe")
+        {
+            isSelected = true;
+            placeSwirlVar = transform.position;
+            Instantiate(swirlGoesHere, placeSwirlVar, Quaternion.identity);
+        }
+    }
+
+    /// <summary>
+    /// Selection clears when the axe leaves.
     /// </summary>
     void OnTriggerExit(Collider collisionObject)
     {
