@@ -1,8 +1,11 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class AxeCollision : MonoBehaviour
 {
     
+    // The vines the axe is in, the latest last.
+    private List<Collider> vinesTouched = new List<Collider>();
 
     // Use this for initialization
     void Start()
@@ -23,6 +26,7 @@ public class AxeCollision : MonoBehaviour
     {
         if (other.tag == "kudzu")
         {
+            vinesTouched.Add(other);
             Player.AxeCollidingWithVine = true;
             Player.lastKudzuCollided = other;
         }
@@ -37,7 +41,13 @@ public class AxeCollision : MonoBehaviour
     {
         if (other.tag == "kudzu")
         {
-            Player.AxeCollidingWithVine = false;
+            // Contact holds while the axe is in another vine; dead vines drop out.
+            vinesTouched.RemoveAll(c => c == other || !c);
+            Player.AxeCollidingWithVine = vinesTouched.Count > 0;
+            if (Player.AxeCollidingWithVine)
+            {
+                Player.lastKudzuCollided = vinesTouched[vinesTouched.Count - 1];
+            }
         }
     }
 }

@@ -5,6 +5,8 @@ public class vineCollision : MonoBehaviour
     public GameObject swirlGoesHere;
     private Vector3 placeSwirlVar;
     public static bool isSelected = false;
+    // The vines the axe is in while one is selected.
+    private static int vinesHoldingAxe;
     // Use this for initialization
     void Start()
     {
@@ -24,6 +26,7 @@ public class vineCollision : MonoBehaviour
     {
         if(collisionObject.tag == "axe")
         {
+            vinesHoldingAxe = isSelected ? vinesHoldingAxe + 1 : 1;
             isSelected = true;
             placeSwirlVar = transform.position;
             Instantiate(swirlGoesHere, placeSwirlVar, Quaternion.identity);
@@ -31,13 +34,13 @@ public class vineCollision : MonoBehaviour
     }
 
     /// <summary>
-    /// Selection clears when the axe leaves.
+    /// Selection clears when the axe leaves the last vine that holds it.
     /// </summary>
     void OnTriggerExit(Collider collisionObject)
     {
         if(collisionObject.tag == "axe")
         {
-            isSelected = false;
+            isSelected = isSelected && --vinesHoldingAxe > 0;
         }
     }
 }

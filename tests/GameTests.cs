@@ -112,6 +112,17 @@ public class GameTests
 	}
 
 	[Fact]
+	public void SwingKillsTheVineStillTouchedAfterLeavingAnother()
+	{
+		Engine.Load("level01");
+		var vines = All("kudzu(Clone)");
+		vines[1].transform.position = new Vector3(0, 0, 5.8f);
+		Play("0.9 Horizontal=1", "0.2 Horizontal=-1", "1.3 Fire1");
+		Assert.Null(vines[0].GetComponent<BoxCollider>());
+		Assert.NotNull(vines[1].GetComponent<BoxCollider>());
+	}
+
+	[Fact]
 	public void FourthKillSendsThePlayerToTheFarmer()
 	{
 		Engine.Load("level01");
