@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class stickMoveOne : MonoBehaviour
+public class stickMoveOne : MonoBehaviour
 {
 
     private float amtToMoveH;
