@@ -3,7 +3,6 @@ using UnityEngine;
 public class vineCollision : MonoBehaviour
 {
     public GameObject swirlGoesHere;
-    private Vector3 placeSwirlVar;
     public static bool isSelected = false;
     // The vines the axe is in while one is selected.
     private static int vinesHoldingAxe;
@@ -28,8 +27,7 @@ public class vineCollision : MonoBehaviour
         {
             vinesHoldingAxe = isSelected ? vinesHoldingAxe + 1 : 1;
             isSelected = true;
-            placeSwirlVar = transform.position;
-            Instantiate(swirlGoesHere, placeSwirlVar, Quaternion.identity);
+            Instantiate(swirlGoesHere, transform.position, Quaternion.identity);
         }
     }
 
