@@ -24,9 +24,8 @@ public class Player : MonoBehaviour
 
     void Update()
     {
-	Vector3 grabbedVelocity = controller.velocity; 
 	//Take my advice and do not use x and z unless necessary. Its really simple to misunderstand it and spend a long time trying to find a bug. 
-        if (Mathf.Abs(grabbedVelocity.x) < 1)
+        if (Mathf.Abs(controller.velocity.x) < 1)
         {
             if (Mathf.Abs(controller.velocity.z) < 1)
             {
