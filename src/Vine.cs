@@ -8,7 +8,6 @@ public class Vine : MonoBehaviour
     private BoxCollider box;
     public GameObject vineDeathPrefab;
 
-    private Vector3 vineRot;
     private bool isAlive = true;
 
     // Use this for initialization
