@@ -22,7 +22,7 @@ public class GameTests
 	static GameObject Find(string name) => All(name).Single();
 	static bool Shows(string text) => GUI.labels.Any(l => l.text == text);
 
-	// The jobs, one test each.
+	// What the game does, one test each.
 
 	[Fact]
 	public void TitleTakesAKeyOnlyAfterTheFirstSecond()
@@ -182,7 +182,7 @@ public class GameTests
 		Assert.Empty(All("vine death(Clone)"));
 	}
 
-	// The rules the jobs rest on.
+	// The rules it rests on.
 
 	[Fact]
 	public void CameraSpringinessHoldsWhileSlowingAndResetsOnlyAtRest()
